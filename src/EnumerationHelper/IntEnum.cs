@@ -1,0 +1,11 @@
+namespace EnumerationHelper
+{
+    /// <summary>
+    /// The struct constraint admits enums but does not require T to be one.
+    /// </summary>
+    public interface IntEnum<T> where T : struct
+    {
+        T[] getEnums();
+        int getIndex(T e);
+    }
+}
