@@ -3,8 +3,8 @@ namespace UIFramework
     public enum EPanelID
     {
         /// <summary>
-        /// Invaild is 0, the value of an unset panel field. Ids run from 0 to 80 without gaps, so
-        /// the next free id is 81. Unity stores serialized enums as numbers, so existing ids must
+        /// Invaild is 0, the value of an unset panel field. Ids run from 0 to 81 without gaps, so
+        /// the next free id is 82. Unity stores serialized enums as numbers, so existing ids must
         /// not be renumbered.
         /// </summary>
         Invaild = 0,
@@ -88,6 +88,7 @@ namespace UIFramework
         GuideBook = 78,
         CardFuse = 79,
         Guide = 80,
+        LoadingScene = 81,
     }
 
     public enum UIPanelBgMode

@@ -1,0 +1,95 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+using Object = UnityEngine.Object;
+
+namespace UIFramework
+{
+    /// <summary>
+    /// Opens and hides panels on Open_View / Hide_View. Each EPanelID is registered with its
+    /// prefab (under Resources/UIPrefab) and its logic class; the logic is created once.
+    /// </summary>
+    public class UIManager
+    {
+        public static UIManager Instance;
+
+        private Dictionary<EPanelID, KeyValuePair<string, Type>> registry = new Dictionary<EPanelID, KeyValuePair<string, Type>>();
+        private Dictionary<EPanelID, ILogicBase> logics = new Dictionary<EPanelID, ILogicBase>();
+        private GameObject uiRoot;
+
+        public UIManager()
+        {
+            Instance = this;
+            uiRoot = new GameObject("UIRoot");
+            Object.DontDestroyOnLoad(uiRoot);
+            Register(EPanelID.Waiting, "UI_Common/Waiting", typeof(UIWaitingLogic));
+            Register(EPanelID.Dialog, "UI_Common/Dialog", typeof(UIDialogLogic));
+            Register(EPanelID.OneBtnDialog, "UI_Common/OneBtnDialog", typeof(UIDialogLogic));
+            Register(EPanelID.LoadingScene, "UI_Loading/LoadingScene", typeof(UILoadingSceneLogic));
+            Register(EPanelID.GuideBook, "UI_Main/GuideBook", typeof(UIPlayerGuideLogic));
+            MessageCenter.AddMessage<object[]>(EMessage.Open_View, OnOpenView);
+            MessageCenter.AddMessage<EPanelID>(EMessage.Hide_View, OnHideView);
+        }
+
+        private void Register(EPanelID id, string prefabPath, Type logicType)
+        {
+            registry[id] = new KeyValuePair<string, Type>(prefabPath, logicType);
+        }
+
+        private void OnOpenView(object[] args)
+        {
+            EPanelID id = (EPanelID)args[0];
+            if (!registry.ContainsKey(id))
+            {
+                Debug.Log("UIManager: no panel for " + id);
+                return;
+            }
+            ILogicBase logic;
+            if (!logics.TryGetValue(id, out logic))
+            {
+                logic = (ILogicBase)Activator.CreateInstance(registry[id].Value);
+                logics[id] = logic;
+            }
+            object[] data = new object[args.Length - 1];
+            Array.Copy(args, 1, data, 0, data.Length);
+            logic.Show(id, data);
+        }
+
+        private void OnHideView(EPanelID id)
+        {
+            ILogicBase logic;
+            if (logics.TryGetValue(id, out logic))
+            {
+                logic.Hide();
+            }
+        }
+
+        internal GameObject CreatePanelObject(EPanelID id)
+        {
+            GameObject go = Object.Instantiate(AssetMgr.LoadUIPrefab(registry[id].Key), uiRoot.transform);
+            go.name = id.ToString();
+            return go;
+        }
+
+        public bool IsOnShowing(EPanelID id)
+        {
+            ILogicBase logic;
+            return logics.TryGetValue(id, out logic) && (bool)logic.GetType().GetProperty("IsShow").GetValue(logic);
+        }
+
+        /// <summary>
+        /// Destroys every panel object; with clearLogic the logics are dropped too.
+        /// </summary>
+        public void DestoryAllPanel(bool clearLogic)
+        {
+            foreach (ILogicBase logic in logics.Values)
+            {
+                logic.Destroy();
+            }
+            if (clearLogic)
+            {
+                logics.Clear();
+            }
+        }
+    }
+}
