@@ -1,3 +1,5 @@
+namespace EPNet
+{
 public enum ENetModule
 {
     /// <summary>
@@ -40,4 +42,5 @@ public enum ENetModule
 
     COUNTRYBATTLE=24,//国家战
 	MERCENARY=25,//雇佣兵
+}
 }

@@ -1,3 +1,4 @@
+using EPNet;
 using MultiTasks;
 using UIFramework;
 using UnityEngine;
@@ -22,6 +23,17 @@ public class Engine : MonoBehaviour
     {
         MessageCenter.PostMessage(EMessage.Open_View, EPanelID.LoadingScene);
         UILoadingSceneLogic.UpdateProgressBarValue(0.2f, Language.text("loading_config"));
+        GameSocket.Register(ENetModule.ROLE, UIRoleReception.instance);
+        GameSocket.Register(ENetModule.GOOD, UIGoodsReception.instance);
+        GameSocket.Register(ENetModule.CARD, UICardReception.instance);
+        GameSocket.Register(ENetModule.BUILDING, UIMainCityReception.instance);
+        if (!GameSocket.Connect(PathRule.GameServerHost, PathRule.GameServerPort))
+        {
+            UIDialog.Show("ui_connect_fail");
+            return;
+        }
+        UILoadingSceneLogic.UpdateProgressBarValue(0.4f, Language.text("loading_connect"));
+        GameInitRequest.Start();
     }
 
     void Update()

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using UIFramework;
 using UnityEngine;
 using GameType;
+using EPNet;
 
 public class UICaveTaskRequest
 {

@@ -1,6 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using GameServer;
 using System.Reflection;
 using UIFramework;
 using UnityEngine;
@@ -11,21 +15,60 @@ using Xunit;
 /// <summary>
 /// Starts the game as the Player does, from a clean state, and drives it frame by frame.
 /// </summary>
-public abstract class GameTest
+public abstract class GameTest : IDisposable
 {
+    protected Server server;
+
     protected GameTest()
     {
         EngineLoop.Reset();
+        FieldInfo client = typeof(GameSocket).GetField("client", BindingFlags.NonPublic | BindingFlags.Static);
+        if (client.GetValue(null) != null)
+        {
+            ((TcpClient)client.GetValue(null)).Close();
+        }
+        client.SetValue(null, null);
+        typeof(GameSocket).GetField("writer", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+        typeof(GameSocket).GetField("clientJsons", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, new Dictionary<string, Queue<string>>());
+        GameInitRequest.isInitRequest = false;
+        GameInitRequest.isGettingData = false;
+        PlayerData.playerVo = new PlayerVo();
+        PathRule.GameServerPort = 1;
         typeof(MessageCenter).GetField("handlers", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, new Dictionary<EMessage, List<Delegate>>());
         foreach (Type type in typeof(Engine).Assembly.GetTypes())
         {
             for (Type t = type.BaseType; t != null; t = t.BaseType)
             {
-                if (t.IsGenericType && (t.GetGenericTypeDefinition() == typeof(PureSingleton<>) || t.GetGenericTypeDefinition() == typeof(TimerBaseManager<>)))
+                if (t.IsGenericType && !t.ContainsGenericParameters && (t.GetGenericTypeDefinition() == typeof(PureSingleton<>) || t.GetGenericTypeDefinition() == typeof(TimerBaseManager<>)))
                 {
                     t.GetField("_instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
                 }
             }
+        }
+    }
+
+    /// <summary>
+    /// Starts the server stand-in on a free port, with its own copy of the data file.
+    /// </summary>
+    protected void StartServer()
+    {
+        string data = Path.Combine(Path.GetTempPath(), "data-" + Guid.NewGuid() + ".json");
+        File.Copy(Path.Combine(AppContext.BaseDirectory, "data.json"), data);
+        server = new Server(data);
+        TcpListener free = new TcpListener(IPAddress.Loopback, 0);
+        free.Start();
+        int webPort = ((IPEndPoint)free.LocalEndpoint).Port;
+        free.Stop();
+        server.Start(0, "http://127.0.0.1:" + webPort + "/account/");
+        PathRule.GameServerPort = server.Port;
+        PathRule.ServerRootPath = server.WebRoot;
+    }
+
+    public void Dispose()
+    {
+        if (server != null)
+        {
+            server.Stop();
         }
     }
 

@@ -1,0 +1,42 @@
+using EPNet;
+using UnityEngine;
+
+/// <summary>
+/// The requests of the game's start: the player, the cards, the goods and the building data.
+/// Each answer calls Reception; when all are in, the start is over.
+/// </summary>
+public static class GameInitRequest
+{
+    public static bool isInitRequest;
+    public static bool isGettingData;
+
+    private const int RequestCount = 4;
+    private static int received;
+
+    public static void Start()
+    {
+        isInitRequest = true;
+        isGettingData = true;
+        received = 0;
+        GameSocket.SendMessage(ENetModule.ROLE, (int)ERoleCmd.ENTER_MAIN_SCENE, null);
+        UICardRequest.GetCard();
+        GameSocket.SendMessage(ENetModule.GOOD, (int)GoodsCmd.GET_GOOD_LSIT, null);
+        GameSocket.SendMessage(ENetModule.BUILDING, (int)UIMainCityCmd.GET_BUILDING_INFO, null);
+    }
+
+    public static void Reception()
+    {
+        if (!isInitRequest)
+        {
+            return;
+        }
+        received++;
+        UILoadingSceneLogic.UpdateProgressBarValue(0.4f + 0.6f * received / RequestCount, Language.text("loading_data"));
+        if (received == RequestCount)
+        {
+            isInitRequest = false;
+            isGettingData = false;
+            Debug.Log("the initial data is in");
+        }
+    }
+}

@@ -1,0 +1,4 @@
+public static class ResultCode
+{
+    public const int ResultCode_SUCC = (int)EResultCode.success;
+}

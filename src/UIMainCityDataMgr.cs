@@ -1,0 +1,4 @@
+public class UIMainCityDataMgr : PureSingleton<UIMainCityDataMgr>
+{
+    public BuildingData buildingData = new BuildingData();
+}
