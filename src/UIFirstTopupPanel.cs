@@ -33,7 +33,7 @@ public class UIFirstTopupPanel : UIBasePanel
     {
         // The button reads "change state" while the first top-up is NonEntity; any other state
         // shows the claim text.
-        label.text = PureSingleton<UIFirstTopupDataMgr>.instance.state == EFirstTopupState.NonEntity ? Language.text("ui_first_change_state") : Language.text("ui_mail_Get");
+        label.text = PureSingleton<UIFirstTopupDataMgr>.instance.state == UIFirstTopupNetVo.FirstChangeState.NonEntity ? Language.text("ui_first_change_state") : Language.text("ui_mail_Get");
 
         List<DropOutCfg> itemList = BaseCfgHelper<DropOutCfgHelper, DropOutCfg>.instance.GetByGroup(WorldRule.Topup_firsttime);
         for (int i = 0; i < ItemList.Count; i++)

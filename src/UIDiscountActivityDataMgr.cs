@@ -1,0 +1,4 @@
+public class UIDiscountActivityDataMgr : PureSingleton<UIDiscountActivityDataMgr>
+{
+    public RandomActivityItem randomActivityItem = new RandomActivityItem();
+}

@@ -1,0 +1,4 @@
+public class UIFirstTopupDataMgr : PureSingleton<UIFirstTopupDataMgr>
+{
+    public UIFirstTopupNetVo.FirstChangeState state;
+}
