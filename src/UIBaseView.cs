@@ -19,6 +19,7 @@ public class UIBaseView
     public void ShowView()
     {
         go.SetActive(true);
+        UpdateView();
     }
 
     public void HideView()

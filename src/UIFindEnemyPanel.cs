@@ -31,7 +31,7 @@ public class UIFindEnemyPanel : UIBasePanel
 
     protected override void AddDelegate()
     {
-
+        MyEventListener.Get(closeBtn).onClick = g => Hide();
     }
 
     protected override void OnShowPanel()

@@ -1,0 +1,7 @@
+namespace battle
+{
+    public class PKBattleDataMgr : PureSingleton<PKBattleDataMgr>
+    {
+        public PkMatchedData matchedData;
+    }
+}
