@@ -13,5 +13,20 @@ namespace battle
         {
             actors.Clear();
         }
+
+        /// <summary>
+        /// Makes an actor for each card of the cave battle and posts CaveMission_CreateCard with its
+        /// card.
+        /// </summary>
+        public void CreateCaveTaskCard()
+        {
+            PureSingleton<UICaveBattleDatMgr>.instance.caveBattleVo.ourarmy.ForEach(a =>
+            {
+                HBattleActor actor = new HBattleActor();
+                actor.card = PureSingleton<UICardDataMgr>.instance.GetCardOnly(a);
+                actors.Add(actor);
+                MessageCenter.PostMessage(EMessage.CaveMission_CreateCard, actor.card);
+            });
+        }
     }
 }

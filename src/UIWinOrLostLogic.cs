@@ -1,0 +1,6 @@
+public class UIWinOrLostLogic : UIBaseLogic<UIWinOrLostPanel>
+{
+    protected override void InitPanel()
+    {
+    }
+}
