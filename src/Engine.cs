@@ -28,6 +28,7 @@ public class Engine : MonoBehaviour
         GameSocket.Register(ENetModule.CARD, UICardReception.instance);
         GameSocket.Register(ENetModule.BUILDING, UIMainCityReception.instance);
         GameSocket.Register(ENetModule.PVP, battle.PKBattleReception.instance);
+        GameSocket.Register(ENetModule.CAVEBATTLE, battle.UICaveTaskReception.instance);
         if (!GameSocket.Connect(PathRule.GameServerHost, PathRule.GameServerPort))
         {
             UIDialog.Show("ui_connect_fail");

@@ -28,6 +28,8 @@ namespace UIFramework
             Register(EPanelID.LoadingScene, "UI_Loading/LoadingScene", typeof(UILoadingSceneLogic));
             Register(EPanelID.GuideBook, "UI_Main/GuideBook", typeof(UIPlayerGuideLogic));
             Register(EPanelID.FindEnemy, "UI_PVP/FindEnemy", typeof(UIFindEnemyLogic));
+            Register(EPanelID.CaveMission, "UI_Cave/CaveMission", typeof(UICaveBattleLogic));
+            Register(EPanelID.WinOrLost, "UI_Cave/WinOrLost", typeof(UIWinOrLostLogic));
             MessageCenter.AddMessage<object[]>(EMessage.Open_View, OnOpenView);
             MessageCenter.AddMessage<EPanelID>(EMessage.Hide_View, OnHideView);
         }
