@@ -2,7 +2,8 @@ using EPNet;
 using UnityEngine;
 
 /// <summary>
-/// The requests of the game's start: the player, the cards, the goods and the building data.
+/// The requests of the game's start: the player, the cards, the goods, the building data, the
+/// first top-up's state and the activity on offer.
 /// Each answer calls Reception; when all are in, the start is over.
 /// </summary>
 public static class GameInitRequest
@@ -10,7 +11,7 @@ public static class GameInitRequest
     public static bool isInitRequest;
     public static bool isGettingData;
 
-    private const int RequestCount = 4;
+    private const int RequestCount = 6;
     private static int received;
 
     public static void Start()
@@ -22,6 +23,8 @@ public static class GameInitRequest
         UICardRequest.GetCard();
         GameSocket.SendMessage(ENetModule.GOOD, (int)GoodsCmd.GET_GOOD_LSIT, null);
         GameSocket.SendMessage(ENetModule.BUILDING, (int)UIMainCityCmd.GET_BUILDING_INFO, null);
+        GameSocket.SendMessage(ENetModule.ACTIVITY, (int)FirstTopupCmd.FIRST_CHARGE_STATUS, null);
+        GameSocket.SendMessage(ENetModule.ACTIVITY, (int)FirstTopupCmd.GET_ACTIIVITY_INFO, null);
     }
 
     public static void Reception()

@@ -27,6 +27,8 @@ namespace UIFramework
             Register(EPanelID.OneBtnDialog, "UI_Common/OneBtnDialog", typeof(UIDialogLogic));
             Register(EPanelID.LoadingScene, "UI_Loading/LoadingScene", typeof(UILoadingSceneLogic));
             Register(EPanelID.GuideBook, "UI_Main/GuideBook", typeof(UIPlayerGuideLogic));
+            Register(EPanelID.FirstTopup, "UI_Activity/FirstTopup", typeof(UIFirstTopupLogic));
+            Register(EPanelID.BuyGift, "UI_Activity/BuyGift", typeof(UIDiscountActivityLogic));
             MessageCenter.AddMessage<object[]>(EMessage.Open_View, OnOpenView);
             MessageCenter.AddMessage<EPanelID>(EMessage.Hide_View, OnHideView);
         }

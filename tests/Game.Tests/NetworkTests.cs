@@ -18,7 +18,7 @@ public class NetworkTests : GameTest
     public void StartSendsItsFourRequestsAndKeepsTheAnswers()
     {
         StartWithServer();
-        Assert.Equal(new[] { "2 3 {}", "6 1 {}", "3 1 {}", "21 4 {}" }, server.ReceivedLines());
+        Assert.Equal(new[] { "2 3 {}", "6 1 {}", "3 1 {}", "21 4 {}", "17 3 {}", "17 1 {}" }, server.ReceivedLines());
         Assert.Equal(5, PlayerData.playerVo.level);
         Assert.Equal(4, UICardDataMgr.instance.AllCardList.Count);
         Assert.Equal(5, PureSingleton<UIBagDataMgr>.instance.GetItemNum(2001));
