@@ -29,6 +29,7 @@ public class Engine : MonoBehaviour
         GameSocket.Register(ENetModule.BUILDING, UIMainCityReception.instance);
         GameSocket.Register(ENetModule.PVP, battle.PKBattleReception.instance);
         GameSocket.Register(ENetModule.CAVEBATTLE, battle.UICaveTaskReception.instance);
+        GameSocket.Register(ENetModule.ACTIVITY, UIFirstTopupReception.instance);
         if (!GameSocket.Connect(PathRule.GameServerHost, PathRule.GameServerPort))
         {
             UIDialog.Show("ui_connect_fail");

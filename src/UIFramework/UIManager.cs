@@ -30,6 +30,8 @@ namespace UIFramework
             Register(EPanelID.FindEnemy, "UI_PVP/FindEnemy", typeof(UIFindEnemyLogic));
             Register(EPanelID.CaveMission, "UI_Cave/CaveMission", typeof(UICaveBattleLogic));
             Register(EPanelID.WinOrLost, "UI_Cave/WinOrLost", typeof(UIWinOrLostLogic));
+            Register(EPanelID.FirstTopup, "UI_Activity/FirstTopup", typeof(UIFirstTopupLogic));
+            Register(EPanelID.BuyGift, "UI_Activity/BuyGift", typeof(UIDiscountActivityLogic));
             MessageCenter.AddMessage<object[]>(EMessage.Open_View, OnOpenView);
             MessageCenter.AddMessage<EPanelID>(EMessage.Hide_View, OnHideView);
         }
