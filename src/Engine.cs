@@ -2,10 +2,12 @@ using EPNet;
 using MultiTasks;
 using UIFramework;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 
 /// <summary>
 /// The class Unity starts: it reads the configs and strings, creates the UIManager, shows the
 /// loading scene and starts the game; each frame it runs what other threads queued and the timers.
+/// A loaded map's scene posts Map_Change and, in the player's own city, opens the city's views.
 /// </summary>
 public class Engine : MonoBehaviour
 {
@@ -15,6 +17,7 @@ public class Engine : MonoBehaviour
     {
         Instance = this;
         DontDestroyOnLoad(gameObject);
+        SceneManager.sceneLoaded += OnSceneLoaded;
         PureSingleton<ConfigMgr>.instance.ReadAll();
         new UIManager();
     }
@@ -40,5 +43,21 @@ public class Engine : MonoBehaviour
     {
         UIThreadEventMgr.Update();
         TimerBaseManager<TimerManager>.instance.Update();
+    }
+
+    void OnDestroy()
+    {
+        SceneManager.sceneLoaded -= OnSceneLoaded;
+    }
+
+    void OnSceneLoaded(Scene scene, LoadSceneMode mode)
+    {
+        MessageCenter.PostMessage(EMessage.Loading_Set_Value, 1f, Language.text("loading_done"));
+        MessageCenter.PostMessage(EMessage.Map_Change);
+        if (PureSingleton<UIMainCityUtil>.instance.battleType == GameType.BattleType.NONE)
+        {
+            MessageCenter.PostMessage(EMessage.Back_My_City);
+            PureSingleton<UIMainCityUtil>.instance.CreateMyCityView();
+        }
     }
 }

@@ -3,7 +3,7 @@ using UnityEngine;
 
 /// <summary>
 /// The requests of the game's start: the player, the cards, the goods and the building data.
-/// Each answer calls Reception; when all are in, the start is over.
+/// Each answer calls Reception; when all are in, the start is over and the player's city opens.
 /// </summary>
 public static class GameInitRequest
 {
@@ -37,6 +37,9 @@ public static class GameInitRequest
             isInitRequest = false;
             isGettingData = false;
             Debug.Log("the initial data is in");
+            MessageCenter.PostMessage(EMessage.Hide_View, UIFramework.EPanelID.LoadingScene);
+            PureSingleton<UIMainCityUtil>.instance.isFirstTimeEnter = PlayerData.playerVo.isFirstTimeEnter;
+            PureSingleton<UIMainCityUtil>.instance.SwitchCity(PureSingleton<UIMainCityDataMgr>.instance.buildingData.mapId);
         }
     }
 }

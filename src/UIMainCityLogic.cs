@@ -2,6 +2,7 @@ using UnityEngine;
 using System.Collections.Generic;
 using UIFramework;
 using battle;
+using ModuleOpenResult = OpenFlag;
 
 /// <summary>
 /// ui主界面控制类

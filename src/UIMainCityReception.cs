@@ -1,5 +1,5 @@
 /// <summary>
-/// The main city's module: the building data.
+/// The main city's module: the building data and the pop-up steps' rewards.
 /// </summary>
 public class UIMainCityReception : NetBaseReception<UIMainCityReception>, INetReception
 {
@@ -21,6 +21,15 @@ public class UIMainCityReception : NetBaseReception<UIMainCityReception>, INetRe
                 }
                 PureSingleton<UIMainCityDataMgr>.instance.buildingData = vo.buildingData;
                 GameInitRequest.Reception();
+                break;
+            case UIMainCityCmd.GET_EVENT_REWARD:
+                CommonResult rewardVo = Util.ToObject<CommonResult>(json);
+                if (rewardVo.result != ResultCode.ResultCode_SUCC)
+                {
+                    NetResultCode.TipResult(rewardVo.result);
+                    return;
+                }
+                MessageCenter.PostMessage(EMessage.MainCity_OnGetEventReward);
                 break;
         }
     }

@@ -27,6 +27,10 @@ namespace UIFramework
             Register(EPanelID.OneBtnDialog, "UI_Common/OneBtnDialog", typeof(UIDialogLogic));
             Register(EPanelID.LoadingScene, "UI_Loading/LoadingScene", typeof(UILoadingSceneLogic));
             Register(EPanelID.GuideBook, "UI_Main/GuideBook", typeof(UIPlayerGuideLogic));
+            Register(EPanelID.Loading, "UI_Loading/Loading", typeof(UILoadingLogic));
+            Register(EPanelID.MainCity, "UI_Main/MainCity", typeof(UIMainCityLogic));
+            Register(EPanelID.Popup, "UI_Popup/Popup", typeof(UIPopupLogic));
+            Register(EPanelID.Guide, "UI_Guide/Guide", typeof(UIGuideLogic));
             MessageCenter.AddMessage<object[]>(EMessage.Open_View, OnOpenView);
             MessageCenter.AddMessage<EPanelID>(EMessage.Hide_View, OnHideView);
         }

@@ -24,7 +24,7 @@ public class NetworkTests : GameTest
         Assert.Equal(5, PureSingleton<UIBagDataMgr>.instance.GetItemNum(2001));
         Assert.Equal(5000, PureSingleton<UIBagDataMgr>.instance.GetItemNum(MoneyType.Gold));
         Assert.Equal(1, PureSingleton<UIMainCityDataMgr>.instance.buildingData.mapId);
-        Assert.Equal(1f, Find("LoadingScene/Progress Bar").GetComponent<UISlider>().value);
+        Assert.True(UIManager.Instance.IsOnShowing(EPanelID.MainCity));
     }
 
     [Fact]

@@ -1,0 +1,7 @@
+public class UIWelfareDatMgr : PureSingleton<UIWelfareDatMgr>
+{
+    /// <summary>
+    /// Whether the welfare panel opens when the online info arrives.
+    /// </summary>
+    public bool isOpenOnline;
+}

@@ -1,0 +1,7 @@
+public class UIWorldBossDataMgr : PureSingleton<UIWorldBossDataMgr>
+{
+    /// <summary>
+    /// Whether the world boss is open.
+    /// </summary>
+    public bool isOpen;
+}
