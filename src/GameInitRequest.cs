@@ -3,8 +3,8 @@ using UnityEngine;
 
 /// <summary>
 /// The requests of the game's start: the player, the cards, the goods, the building data, the
-/// first top-up's state and the activity on offer.
-/// Each answer calls Reception; when all are in, the start is over.
+/// first top-up's state and the activity on offer. Each answer calls Reception; when all are in,
+/// the start is over and the player's city opens.
 /// </summary>
 public static class GameInitRequest
 {
@@ -40,6 +40,9 @@ public static class GameInitRequest
             isInitRequest = false;
             isGettingData = false;
             Debug.Log("the initial data is in");
+            MessageCenter.PostMessage(EMessage.Hide_View, UIFramework.EPanelID.LoadingScene);
+            PureSingleton<UIMainCityUtil>.instance.isFirstTimeEnter = PlayerData.playerVo.isFirstTimeEnter;
+            PureSingleton<UIMainCityUtil>.instance.SwitchCity(PureSingleton<UIMainCityDataMgr>.instance.buildingData.mapId);
         }
     }
 }

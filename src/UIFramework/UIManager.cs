@@ -32,6 +32,10 @@ namespace UIFramework
             Register(EPanelID.WinOrLost, "UI_Cave/WinOrLost", typeof(UIWinOrLostLogic));
             Register(EPanelID.FirstTopup, "UI_Activity/FirstTopup", typeof(UIFirstTopupLogic));
             Register(EPanelID.BuyGift, "UI_Activity/BuyGift", typeof(UIDiscountActivityLogic));
+            Register(EPanelID.Loading, "UI_Loading/Loading", typeof(UILoadingLogic));
+            Register(EPanelID.MainCity, "UI_Main/MainCity", typeof(UIMainCityLogic));
+            Register(EPanelID.Popup, "UI_Popup/Popup", typeof(UIPopupLogic));
+            Register(EPanelID.Guide, "UI_Guide/Guide", typeof(UIGuideLogic));
             MessageCenter.AddMessage<object[]>(EMessage.Open_View, OnOpenView);
             MessageCenter.AddMessage<EPanelID>(EMessage.Hide_View, OnHideView);
         }
