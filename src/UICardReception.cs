@@ -173,6 +173,9 @@ public class UICardReception : NetBaseReception<UICardReception>, INetReception
                         return;
                     }
                     TDGAUtil.OnRecordTalkingData(WorldRule.card_change_name_cost, "修改卡牌名字");
+                    UICardNetVo.ChangeNameCVo req = Util.ToObject<UICardNetVo.ChangeNameCVo>(clientJson);
+                    UICardDataMgr.instance.GetCardOnly(req.onlyCardId).name = req.name;
+                    MessageCenter.PostMessage(EMessage.Card_Name_Change);
                 }
                 break;
             case UICardCmd.DELETE_SKILL:

@@ -1,4 +1,5 @@
 using Stable;
+using UIFramework;
 using UnityEngine;
 
 public class UICardSkillItem

@@ -27,6 +27,11 @@ namespace UIFramework
             Register(EPanelID.OneBtnDialog, "UI_Common/OneBtnDialog", typeof(UIDialogLogic));
             Register(EPanelID.LoadingScene, "UI_Loading/LoadingScene", typeof(UILoadingSceneLogic));
             Register(EPanelID.GuideBook, "UI_Main/GuideBook", typeof(UIPlayerGuideLogic));
+            Register(EPanelID.CardList, "UI_Card/CardList", typeof(UICardListLogic));
+            Register(EPanelID.Card, "UI_Card/Card", typeof(UICardLogic));
+            Register(EPanelID.Pokedex, "UI_Card/Pokedex", typeof(UIPokedexLogic));
+            Register(EPanelID.ChanegePlayerName, "UI_Common/ChangeName", typeof(UIChangeNameLogic));
+            Register(EPanelID.GetItem, "UI_Common/GetItem", typeof(UIGetItemLogic));
             MessageCenter.AddMessage<object[]>(EMessage.Open_View, OnOpenView);
             MessageCenter.AddMessage<EPanelID>(EMessage.Hide_View, OnHideView);
         }

@@ -1,0 +1,6 @@
+public class UIGetItemLogic : UIBaseLogic<UIGetItemPanel>
+{
+    protected override void InitPanel()
+    {
+    }
+}
