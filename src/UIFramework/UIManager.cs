@@ -36,6 +36,11 @@ namespace UIFramework
             Register(EPanelID.MainCity, "UI_Main/MainCity", typeof(UIMainCityLogic));
             Register(EPanelID.Popup, "UI_Popup/Popup", typeof(UIPopupLogic));
             Register(EPanelID.Guide, "UI_Guide/Guide", typeof(UIGuideLogic));
+            Register(EPanelID.CardList, "UI_Card/CardList", typeof(UICardListLogic));
+            Register(EPanelID.Card, "UI_Card/Card", typeof(UICardLogic));
+            Register(EPanelID.Pokedex, "UI_Card/Pokedex", typeof(UIPokedexLogic));
+            Register(EPanelID.ChanegePlayerName, "UI_Common/ChangeName", typeof(UIChangeNameLogic));
+            Register(EPanelID.GetItem, "UI_Common/GetItem", typeof(UIGetItemLogic));
             MessageCenter.AddMessage<object[]>(EMessage.Open_View, OnOpenView);
             MessageCenter.AddMessage<EPanelID>(EMessage.Hide_View, OnHideView);
         }
