@@ -27,6 +27,7 @@ public class Engine : MonoBehaviour
         GameSocket.Register(ENetModule.GOOD, UIGoodsReception.instance);
         GameSocket.Register(ENetModule.CARD, UICardReception.instance);
         GameSocket.Register(ENetModule.BUILDING, UIMainCityReception.instance);
+        GameSocket.Register(ENetModule.COUNTRY, UIPrincipalityReception.instance);
         if (!GameSocket.Connect(PathRule.GameServerHost, PathRule.GameServerPort))
         {
             UIDialog.Show("ui_connect_fail");

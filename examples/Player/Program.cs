@@ -80,6 +80,14 @@ public static class Program
             case "release":
                 Send(arg, "OnPress", false);
                 break;
+            case "drag":
+                string[] drag = (arg ?? "").Split(' ');
+                if (drag.Length == 3)
+                {
+                    Send(drag[0], "OnDrag", new Vector2(float.Parse(drag[1]), float.Parse(drag[2])));
+                    Send(drag[0], "OnDragEnd", null);
+                }
+                break;
             case "type":
                 GameObject input = parts.Length == 3 ? GameObject.Find(parts[1]) : null;
                 if (input == null || input.GetComponent<UIInput>() == null)
@@ -100,7 +108,7 @@ public static class Program
                 running = false;
                 break;
             default:
-                Console.WriteLine("commands: tree [path], click path, press path, release path, type path text, open EPanelID [arg...], wait ms, quit");
+                Console.WriteLine("commands: tree [path], click path, press path, release path, drag path dx dy, type path text, open EPanelID [arg...], wait ms, quit");
                 break;
         }
         return 0;

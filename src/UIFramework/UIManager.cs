@@ -27,6 +27,12 @@ namespace UIFramework
             Register(EPanelID.OneBtnDialog, "UI_Common/OneBtnDialog", typeof(UIDialogLogic));
             Register(EPanelID.LoadingScene, "UI_Loading/LoadingScene", typeof(UILoadingSceneLogic));
             Register(EPanelID.GuideBook, "UI_Main/GuideBook", typeof(UIPlayerGuideLogic));
+            Register(EPanelID.PrincipalityInfo, "UI_Principality/PrincipalityInfo", typeof(UIPrincipalityInforLogic));
+            Register(EPanelID.CityInfo, "UI_Principality/CityInfo", typeof(UICityInfoLogic));
+            Register(EPanelID.CreateCity, "UI_Principality/CreateCity", typeof(UICreateCityLogic));
+            Register(EPanelID.CallAttackCity, "UI_Principality/CallAttackCity", typeof(UICallAttackCityLogic));
+            Register(EPanelID.CityAttItam, "UI_Principality/CityAttTeam", typeof(UICityAttTeamLogic));
+            Register(EPanelID.MaxMap, "UI_Principality/MaxMap", typeof(UIMaxMapLogic));
             MessageCenter.AddMessage<object[]>(EMessage.Open_View, OnOpenView);
             MessageCenter.AddMessage<EPanelID>(EMessage.Hide_View, OnHideView);
         }

@@ -1,13 +1,16 @@
-// Stand-in for NGUI's UIEventListener: receives the OnClick / OnPress messages a tap sends and calls the delegates set on it.
+// Stand-in for NGUI's UIEventListener: receives the OnClick / OnPress / OnDrag / OnDragEnd messages a tap or drag sends and calls the delegates set on it.
 using UnityEngine;
 
 public class UIEventListener : MonoBehaviour
 {
     public delegate void VoidDelegate(GameObject go);
     public delegate void BoolDelegate(GameObject go, bool state);
+    public delegate void VectorDelegate(GameObject go, Vector2 delta);
 
     public VoidDelegate onClick;
     public BoolDelegate onPress;
+    public VectorDelegate onDrag;
+    public VoidDelegate onDragEnd;
 
     public static UIEventListener Get(GameObject go)
     {
@@ -32,6 +35,22 @@ public class UIEventListener : MonoBehaviour
         if (onPress != null)
         {
             onPress(gameObject, isPressed);
+        }
+    }
+
+    protected virtual void OnDrag(Vector2 delta)
+    {
+        if (onDrag != null)
+        {
+            onDrag(gameObject, delta);
+        }
+    }
+
+    protected virtual void OnDragEnd()
+    {
+        if (onDragEnd != null)
+        {
+            onDragEnd(gameObject);
         }
     }
 }
