@@ -33,6 +33,7 @@ public class Engine : MonoBehaviour
         GameSocket.Register(ENetModule.PVP, battle.PKBattleReception.instance);
         GameSocket.Register(ENetModule.CAVEBATTLE, battle.UICaveTaskReception.instance);
         GameSocket.Register(ENetModule.ACTIVITY, UIFirstTopupReception.instance);
+        GameSocket.Register(ENetModule.COUNTRY, UIPrincipalityReception.instance);
         if (!GameSocket.Connect(PathRule.GameServerHost, PathRule.GameServerPort))
         {
             UIDialog.Show("ui_connect_fail");

@@ -41,6 +41,12 @@ namespace UIFramework
             Register(EPanelID.Pokedex, "UI_Card/Pokedex", typeof(UIPokedexLogic));
             Register(EPanelID.ChanegePlayerName, "UI_Common/ChangeName", typeof(UIChangeNameLogic));
             Register(EPanelID.GetItem, "UI_Common/GetItem", typeof(UIGetItemLogic));
+            Register(EPanelID.PrincipalityInfo, "UI_Principality/PrincipalityInfo", typeof(UIPrincipalityInforLogic));
+            Register(EPanelID.CityInfo, "UI_Principality/CityInfo", typeof(UICityInfoLogic));
+            Register(EPanelID.CreateCity, "UI_Principality/CreateCity", typeof(UICreateCityLogic));
+            Register(EPanelID.CallAttackCity, "UI_Principality/CallAttackCity", typeof(UICallAttackCityLogic));
+            Register(EPanelID.CityAttItam, "UI_Principality/CityAttTeam", typeof(UICityAttTeamLogic));
+            Register(EPanelID.MaxMap, "UI_Principality/MaxMap", typeof(UIMaxMapLogic));
             MessageCenter.AddMessage<object[]>(EMessage.Open_View, OnOpenView);
             MessageCenter.AddMessage<EPanelID>(EMessage.Hide_View, OnHideView);
         }
