@@ -19,6 +19,21 @@ public class FrameworkTests : GameTest
     }
 
     [Fact]
+    public void LoadingPanelFollowsItsProgressFromAnyThreadAndClampsIt()
+    {
+        StartGame();
+        Open(EPanelID.Loading);
+        MessageCenter.PostMessage(EMessage.Loading_Set_Value, 0.5f, "half");
+        Assert.Equal(0.5f, Find("Loading/Progress Bar").GetComponent<UISlider>().value);
+        System.Threading.Thread thread = new System.Threading.Thread(() => UILoadingLogic.UpdateProgressBarValue(1.3f, "done"));
+        thread.Start();
+        thread.Join();
+        Frames(1);
+        Assert.Equal(1f, Find("Loading/Progress Bar").GetComponent<UISlider>().value);
+        Assert.EndsWith("done", Label("Loading/LabelProgress"));
+    }
+
+    [Fact]
     public void GuideBookShowsTheChosenTopicAndHidesTheArrowsAtTheEnds()
     {
         StartGame();
