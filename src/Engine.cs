@@ -17,6 +17,7 @@ public class Engine : MonoBehaviour
         DontDestroyOnLoad(gameObject);
         PureSingleton<ConfigMgr>.instance.ReadAll();
         new UIManager();
+        SettingData.Load();
     }
 
     void Start()

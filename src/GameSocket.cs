@@ -81,6 +81,9 @@ public static class GameSocket
         catch (IOException)
         {
         }
+        catch (ObjectDisposedException)
+        {
+        }
         UIThreadEventMgr.SignalUIThread(() => Debug.LogWarning("the game server closed the connection"));
     }
 

@@ -27,6 +27,8 @@ namespace UIFramework
             Register(EPanelID.OneBtnDialog, "UI_Common/OneBtnDialog", typeof(UIDialogLogic));
             Register(EPanelID.LoadingScene, "UI_Loading/LoadingScene", typeof(UILoadingSceneLogic));
             Register(EPanelID.GuideBook, "UI_Main/GuideBook", typeof(UIPlayerGuideLogic));
+            Register(EPanelID.AccountChangePwd, "UI_Account/AccountChangePwd", typeof(UIAccountChangePasswordLogic));
+            Register(EPanelID.AccountQuestion, "UI_Account/AccountQuestion", typeof(UIAccountQuestionLogic));
             MessageCenter.AddMessage<object[]>(EMessage.Open_View, OnOpenView);
             MessageCenter.AddMessage<EPanelID>(EMessage.Hide_View, OnHideView);
         }
