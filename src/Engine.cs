@@ -20,6 +20,7 @@ public class Engine : MonoBehaviour
         SceneManager.sceneLoaded += OnSceneLoaded;
         PureSingleton<ConfigMgr>.instance.ReadAll();
         new UIManager();
+        SettingData.Load();
     }
 
     void Start()

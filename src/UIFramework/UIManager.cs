@@ -47,6 +47,8 @@ namespace UIFramework
             Register(EPanelID.CallAttackCity, "UI_Principality/CallAttackCity", typeof(UICallAttackCityLogic));
             Register(EPanelID.CityAttItam, "UI_Principality/CityAttTeam", typeof(UICityAttTeamLogic));
             Register(EPanelID.MaxMap, "UI_Principality/MaxMap", typeof(UIMaxMapLogic));
+            Register(EPanelID.AccountChangePwd, "UI_Account/AccountChangePwd", typeof(UIAccountChangePasswordLogic));
+            Register(EPanelID.AccountQuestion, "UI_Account/AccountQuestion", typeof(UIAccountQuestionLogic));
             MessageCenter.AddMessage<object[]>(EMessage.Open_View, OnOpenView);
             MessageCenter.AddMessage<EPanelID>(EMessage.Hide_View, OnHideView);
         }
