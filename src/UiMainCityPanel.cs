@@ -83,9 +83,14 @@ public class UiMainCityPanel : UIBasePanel
         Mark("BtnBuyGift", activity.RandomActivityOpen && activity.currRandomActivityId != 0);
     }
 
+    /// <summary>
+    /// The first top-up's button goes once its reward is taken; its mark shows while it can be.
+    /// </summary>
     public void CheckFirstTopup()
     {
-        Mark("BtnFirstTopup", PureSingleton<UIFirstTopupDataMgr>.instance.state == UIFirstTopupNetVo.FirstChangeState.CanGet);
+        UIFirstTopupNetVo.FirstChangeState state = PureSingleton<UIFirstTopupDataMgr>.instance.state;
+        transform.FindChildGO("BtnFirstTopup").SetActive(state != UIFirstTopupNetVo.FirstChangeState.Already_Get);
+        Mark("BtnFirstTopup", state == UIFirstTopupNetVo.FirstChangeState.CanGet);
     }
 
     public void CheckWorldBossCloseOrOpen()

@@ -10,7 +10,7 @@ public class TopupTests : GameTest
     {
         StartServer();
         StartGame();
-        Until(() => !GameInitRequest.isInitRequest);
+        Until(() => Find("MainCity") != null);
     }
 
     /// <summary>
@@ -41,12 +41,14 @@ public class TopupTests : GameTest
         MessageCenter.AddMessage(EMessage.Change_FirstTopup, () => changes++);
         server.Push("17 3 {\"state\":1}");
         Until(() => changes == 1);
+        Assert.NotNull(Find("MainCity/BtnFirstTopup/Mark"));
         Open(EPanelID.FirstTopup);
         Assert.Equal("Get", Label("FirstTopup/GetBtn/Label"));
         Click("FirstTopup/GetBtn");
         Until(() => Find("FirstTopup") == null);
         Assert.Equal(UIFirstTopupNetVo.FirstChangeState.Already_Get, PureSingleton<UIFirstTopupDataMgr>.instance.state);
         Assert.Equal(2, changes);
+        Assert.Null(Find("MainCity/BtnFirstTopup"));
         Assert.Empty(PureSingleton<UIGetCardDatMgr>.instance.cards);
 
         Open(EPanelID.FirstTopup);
