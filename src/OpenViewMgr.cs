@@ -12,4 +12,13 @@ public class OpenViewMgr : PureSingleton<OpenViewMgr>
     {
         views.Add(id);
     }
+
+    /// <summary>
+    /// Opens the waiting panels, once their answer is in.
+    /// </summary>
+    public void OpenViews()
+    {
+        views.ForEach(id => MessageCenter.PostMessage(EMessage.Open_View, id));
+        views.Clear();
+    }
 }

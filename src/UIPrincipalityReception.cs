@@ -25,6 +25,7 @@ public class UIPrincipalityReception : NetBaseReception<UIPrincipalityReception>
             case PrincipalityCmd.GET_COUNTRY_INFO:
                 data.country = vo.country;
                 MessageCenter.PostMessage(EMessage.Refresh_My_Country);
+                PureSingleton<OpenViewMgr>.instance.OpenViews();
                 break;
             case PrincipalityCmd.ENTER_BIG_MAP:
                 data.BigMapData = vo.bigMapData;

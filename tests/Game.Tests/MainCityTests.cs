@@ -86,9 +86,9 @@ public class MainCityTests : GameTest
         Click("MainCity/BtnFight");
         Click("MainCity/BtnPrincipality");
         Click("MainCity/BtnHireCorps");
-        Until(() => server.ReceivedLines().Contains("25 1 {}"));
-        Assert.Equal(new[] { EPanelID.FindEnemy, EPanelID.Waiting }, opened.Skip(4));
-        Assert.Equal(new[] { EPanelID.Principality }, PureSingleton<OpenViewMgr>.instance.views);
+        Until(() => server.ReceivedLines().Contains("25 1 {}") && opened.Count == 7);
+        Assert.Equal(new[] { EPanelID.FindEnemy, EPanelID.Waiting, EPanelID.Principality }, opened.Skip(4));
+        Assert.Empty(PureSingleton<OpenViewMgr>.instance.views);
         Assert.Equal(new[] { "11 3 {}", "22 2 {}", "23 2 {\"countryId\":3}", "25 1 {}" }, server.ReceivedLines().Skip(6));
         Assert.True(PureSingleton<UIShopDataMgr>.instance.isOpen && PureSingleton<UIWelfareDatMgr>.instance.isOpenOnline);
 
