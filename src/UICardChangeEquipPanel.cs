@@ -1,3 +1,4 @@
+using GameType;
 using UnityEngine;
 using UIFramework;
 using System.Collections.Generic;

@@ -47,6 +47,13 @@ namespace UIFramework
             Register(EPanelID.CallAttackCity, "UI_Principality/CallAttackCity", typeof(UICallAttackCityLogic));
             Register(EPanelID.CityAttItam, "UI_Principality/CityAttTeam", typeof(UICityAttTeamLogic));
             Register(EPanelID.MaxMap, "UI_Principality/MaxMap", typeof(UIMaxMapLogic));
+            Register(EPanelID.Card_ChangeEquip, "UI_Card/ChangeEquip", typeof(UICardChangeEquipLogic));
+            Register(EPanelID.Card_UseItem, "UI_Card/UseItem", typeof(UICardUseItemLogic));
+            Register(EPanelID.CardUseFood, "UI_Card/UseFood", typeof(UICardUseFoodLogic));
+            Register(EPanelID.Card_LearnSkill, "UI_Card/LearnSkill", typeof(UICardLearnSkillLogic));
+            Register(EPanelID.Card_SelectJob, "UI_Card/SelectJob", typeof(UICardSelectJobLogic));
+            Register(EPanelID.Card_Transfer, "UI_Card/Transfer", typeof(UICardTransferLogic));
+            Register(EPanelID.CardFuse, "UI_Card/SelectFuse", typeof(UICardSelectFuseLogic));
             MessageCenter.AddMessage<object[]>(EMessage.Open_View, OnOpenView);
             MessageCenter.AddMessage<EPanelID>(EMessage.Hide_View, OnHideView);
         }
