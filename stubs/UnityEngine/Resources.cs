@@ -151,39 +151,11 @@ namespace UnityEngine
             return slash < 0 ? path : path.Substring(slash + 1);
         }
 
-        // The file under rootPath; when the exact case is missing, matched ignoring case like Unity on Windows and macOS.
+        // The file under rootPath, or null.
         private static string FindFile(string relativePath)
         {
-            string exact = Path.Combine(rootPath, relativePath);
-            if (File.Exists(exact))
-            {
-                return exact;
-            }
-            string current = rootPath;
-            string[] parts = relativePath.Split(new char[] { '/', '\\' }, StringSplitOptions.RemoveEmptyEntries);
-            for (int i = 0; i < parts.Length; i++)
-            {
-                if (!Directory.Exists(current))
-                {
-                    return null;
-                }
-                string match = null;
-                string[] entries = i == parts.Length - 1 ? Directory.GetFiles(current) : Directory.GetDirectories(current);
-                foreach (string entry in entries)
-                {
-                    if (string.Equals(Path.GetFileName(entry), parts[i], StringComparison.OrdinalIgnoreCase))
-                    {
-                        match = entry;
-                        break;
-                    }
-                }
-                if (match == null)
-                {
-                    return null;
-                }
-                current = match;
-            }
-            return current;
+            string file = Path.Combine(rootPath, relativePath);
+            return File.Exists(file) ? file : null;
         }
 
         /*
