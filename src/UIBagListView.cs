@@ -47,7 +47,14 @@ public class UIBagListView
 
     private void Show(System.Predicate<ItemCfg> match)
     {
-        List<GoodsSVo> goods = PureSingleton<UIBagDataMgr>.instance.goodsList.FindAll(g => match(BaseCfgHelper<ItemCfgHelper, ItemCfg>.instance.GetCfg(g.baseId)));
+        UpdateGoods(PureSingleton<UIBagDataMgr>.instance.goodsList.FindAll(g => match(BaseCfgHelper<ItemCfgHelper, ItemCfg>.instance.GetCfg(g.baseId))));
+    }
+
+    /// <summary>
+    /// Shows the goods, one item each; the items left over are hidden and none is selected.
+    /// </summary>
+    public void UpdateGoods(List<GoodsSVo> goods)
+    {
         for (int i = 0; i < goods.Count; i++)
         {
             if (i == items.Count)

@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using UIFramework;
 using UnityEngine;
 
@@ -7,8 +6,7 @@ using UnityEngine;
 /// </summary>
 public class UIGetItemPanel : UIBasePanel
 {
-    private GameObject grid;
-    private List<UIBagItem> items = new List<UIBagItem>();
+    private UIBagListView list;
 
     protected override void InitPanelProperty()
     {
@@ -18,7 +16,7 @@ public class UIGetItemPanel : UIBasePanel
 
     protected override void OnBindPanelElements()
     {
-        grid = transform.FindChildGO("Grid");
+        list = new UIBagListView(this, gameObject);
     }
 
     protected override void AddDelegate()
@@ -28,19 +26,6 @@ public class UIGetItemPanel : UIBasePanel
 
     public override void InitData(object par)
     {
-        List<GoodsSVo> goods = ((RewardResultVo)par).items;
-        for (int i = 0; i < goods.Count; i++)
-        {
-            if (i == items.Count)
-            {
-                items.Add(new UIBagItem(GameObjectUtil.AddChild(grid, AssetMgr.LoadUIPrefab("UI_Bag/PART_Item"))));
-            }
-            items[i].UpdateItem(goods[i]);
-        }
-        for (int i = goods.Count; i < items.Count; i++)
-        {
-            items[i].go.SetActive(false);
-        }
-        grid.GetComponent<UIGrid>().repositionNow = true;
+        list.UpdateGoods(((RewardResultVo)par).items);
     }
 }
