@@ -23,9 +23,10 @@ public class UIBagItemDetailView : UIBaseView
         count = go.FindChildComponent<UIInput>("Count");
         MyEventListener.Get(GameObjectUtil.FindChild(go, "BtnUse")).onClick = g =>
         {
-            if (panelId == EPanelID.CardUseFood)
+            int number;
+            if (panelId == EPanelID.CardUseFood && int.TryParse(count.value, out number))
             {
-                UICardRequest.Cultvate(PureSingleton<UIBagDataMgr>.instance.OnSelectCard, goodsVo.baseId, int.Parse(count.value));
+                UICardRequest.Cultvate(PureSingleton<UIBagDataMgr>.instance.OnSelectCard, goodsVo.baseId, number);
             }
         };
     }

@@ -37,7 +37,6 @@ public class UICardPanel : UIBasePanel
 
     protected override void AddDelegate()
     {
-        MyEventListener.Get(transform.FindChildGO("BtnClose")).onClick = g => Hide();
         MyEventListener.Get(transform.FindChildGO("Info/BtnDecompose")).onClick = OnDecompose;
         MyEventListener.Get(transform.FindChildGO("Info/StarsAndName/BtnName")).onClick = OnChangeName;
         for (int i = 0; i < views.Length; i++)

@@ -176,6 +176,7 @@ public class UICardReception : NetBaseReception<UICardReception>, INetReception
                     UICardNetVo.ChangeNameCVo req = Util.ToObject<UICardNetVo.ChangeNameCVo>(clientJson);
                     UICardDataMgr.instance.GetCardOnly(req.onlyCardId).name = req.name;
                     MessageCenter.PostMessage(EMessage.Card_Name_Change);
+                    MessageCenter.PostMessage(EMessage.Card_List_Refresh);
                 }
                 break;
             case UICardCmd.DELETE_SKILL:

@@ -49,10 +49,16 @@ public class UIMaxMapPanel : UIBasePanel
     }
 
     /// <summary>
-    /// Shows the given cities; items are reused and those past the list are hidden.
+    /// Shows the given cities; items are reused and those past the list are hidden. A chosen city
+    /// no longer in the list is no longer chosen, and its menu closes.
     /// </summary>
     public void OnDragMap(List<UIPrincipalityNetVo.CityVo> list)
     {
+        if (!list.Exists(c => c.cityId == choseCityId))
+        {
+            choseCityId = 0;
+            mapMenuView.HideView();
+        }
         for (int i = 0; i < list.Count; i++)
         {
             if (i == cityItems.Count)

@@ -46,11 +46,6 @@ public class UIPokedexPanel : UIBasePanel
         jobTips = GameObjectUtil.FindChildComponent<UILabel>(transform, "Ifmowu");
     }
 
-    protected override void AddDelegate()
-    {
-        MyEventListener.Get(GameObjectUtil.FindChild(gameObject, "BtnClose")).onClick = g => Hide();
-    }
-
     public override void InitData(object par)
     {
         data = par as CareerCfg;

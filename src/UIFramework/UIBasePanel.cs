@@ -10,7 +10,8 @@ namespace UIFramework
 
     /// <summary>
     /// Base of every panel: the component on a panel prefab's root. Its logic binds it once and
-    /// shows and hides it; AddObserver runs on each show and RemoveObserver on each hide.
+    /// shows and hides it; AddObserver runs on each show and RemoveObserver on each hide. A direct
+    /// child named BtnClose hides the panel unless the panel binds it otherwise.
     /// </summary>
     public abstract class UIBasePanel : MonoBehaviour
     {
@@ -62,6 +63,11 @@ namespace UIFramework
                 bg.AddComponent<BoxCollider>();
                 bg.transform.SetParent(transform);
                 MyEventListener.Get(bg).onClick = g => BgClickEvent();
+            }
+            GameObject btnClose = transform.FindChildGO("BtnClose");
+            if (btnClose != null)
+            {
+                MyEventListener.Get(btnClose).onClick = g => Hide();
             }
             OnBindPanelElements();
         }

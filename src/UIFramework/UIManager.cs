@@ -41,6 +41,7 @@ namespace UIFramework
             Register(EPanelID.Pokedex, "UI_Card/Pokedex", typeof(UIPokedexLogic));
             Register(EPanelID.ChanegePlayerName, "UI_Common/ChangeName", typeof(UIChangeNameLogic));
             Register(EPanelID.GetItem, "UI_Common/GetItem", typeof(UIGetItemLogic));
+            Register(EPanelID.GetCard, "UI_Common/GetCard", typeof(UIGetCardLogic));
             Register(EPanelID.PrincipalityInfo, "UI_Principality/PrincipalityInfo", typeof(UIPrincipalityInforLogic));
             Register(EPanelID.CityInfo, "UI_Principality/CityInfo", typeof(UICityInfoLogic));
             Register(EPanelID.CreateCity, "UI_Principality/CreateCity", typeof(UICreateCityLogic));

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using UIFramework;
+using UnityEngine;
 using Xunit;
 
 public class CardScreenTests : GameTest
@@ -114,6 +115,13 @@ public class CardScreenTests : GameTest
         Assert.Null(Find("Card_UseItem/ItemStoragePanel"));
         Click("Card_UseItem/PropsList/DragPanel/Grid/PART_Item1");
         Assert.Equal("Roast Meat", Label("Card_UseItem/ItemStoragePanel/Name"));
+        Find("Card_UseItem/ItemStoragePanel/Count").GetComponent<UIInput>().value = "abc";
+        string error = null;
+        Application.LogCallback onLog = (m, s, t) => error = t == LogType.Error ? m : error;
+        Application.logMessageReceived += onLog;
+        Click("Card_UseItem/ItemStoragePanel/BtnUse");
+        Application.logMessageReceived -= onLog;
+        Assert.Null(error);
         Find("Card_UseItem/ItemStoragePanel/Count").GetComponent<UIInput>().value = "2";
         Click("Card_UseItem/ItemStoragePanel/BtnUse");
         Sent("6 9 {\"cardOnlyId\":2,\"item\":2002,\"number\":2}");

@@ -162,6 +162,7 @@ public class CardTests : GameTest
         Click("ChanegePlayerName/BtnOK");
         Sent("6 15 {\"onlyCardId\":4,\"name\":\"Ser Bram\"}");
         Until(() => Label("Card/Info/StarsAndName/Name") == "Ser Bram");
+        Assert.Equal("Ser Bram", Label(Grid + "3/Name"));
         Assert.Equal("Ser Bram", UICardDataMgr.instance.GetCardOnly(4).name);
     }
 

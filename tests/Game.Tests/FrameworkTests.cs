@@ -54,6 +54,8 @@ public class FrameworkTests : GameTest
         list.viewSize = new Vector2(200, 200);
         list.Drag(new Vector2(0, 1f));
         Assert.True(Find("GuideBook/TapSelect/aUp") != null && Find("GuideBook/TapSelect/aDown") == null);
+        Click("GuideBook/BtnClose");
+        Assert.Null(Find("GuideBook"));
     }
 
     [Fact]

@@ -114,6 +114,7 @@ public class PrincipalityTests : GameTest
         Find("MaxMap/Map").SendMessage("OnDragEnd");
         UntilSent("23 15 {\"x\":800,\"y\":300}");
         Until(() => Find("MaxMap/Map/PART_City2") == null);
+        Assert.Null(Find("MaxMap/Menu"));
         Assert.Equal("Ironmoor", Label("MaxMap/Map/PART_City0/LabelName"));
         // The defended city is out of view now: the attack finds no city and sends nothing.
         Click("MaxMap/BtnAttack");

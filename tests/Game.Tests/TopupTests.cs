@@ -46,6 +46,7 @@ public class TopupTests : GameTest
         Assert.Equal("Get", Label("FirstTopup/GetBtn/Label"));
         Click("FirstTopup/GetBtn");
         Until(() => Find("FirstTopup") == null);
+        Assert.Equal("Mira", Label("GetCard/Card/Num"));
         Assert.Equal(UIFirstTopupNetVo.FirstChangeState.Already_Get, PureSingleton<UIFirstTopupDataMgr>.instance.state);
         Assert.Equal(2, changes);
         Assert.Null(Find("MainCity/BtnFirstTopup"));
@@ -54,6 +55,10 @@ public class TopupTests : GameTest
         Open(EPanelID.FirstTopup);
         Click("FirstTopup/GetBtn");
         Assert.Equal(1, Sent("17 4 {}"));
+        server.Push("17 4 {\"result\":0,\"cards\":[101,103]}");
+        Until(() => Label("GetCard/Card/Num") == "Aldric");
+        Click("GetCard/BtnOK");
+        Assert.Equal("Fang", Label("GetCard/Card/Num"));
     }
 
     [Fact]

@@ -1,0 +1,6 @@
+public class UIGetCardLogic : UIBaseLogic<UIGetCardPanel>
+{
+    protected override void InitPanel()
+    {
+    }
+}
