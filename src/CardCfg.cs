@@ -1,13 +1,11 @@
 /// <summary>
-/// A card: its name, whether it is a hero or a monster, and the class changes it can take.
-/// Careers are keys of this table too (a card's career looks up its transferId here).
+/// A card: its name and whether it is a hero or a monster.
 /// </summary>
 public class CardCfg : ICfg
 {
     public int id;
     public string Name;
     public CardType cardType;
-    public int transferId;
 
     public string GetKey()
     {

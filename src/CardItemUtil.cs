@@ -7,8 +7,7 @@ public class CardItemNture
     public CardItemNture(bool isHaveState = false, bool isHaveSetIcon = false, CardItemCallBack callBack=null)
     {
         this.callBack = callBack;
-        // isHaveSetIcon is always set to false here, whatever the argument passed in.
-        this.isHaveSetIcon = false;
+        this.isHaveSetIcon = isHaveSetIcon;
         this.isHaveState = isHaveState;
     }
     public CardItemCallBack callBack;

@@ -1,6 +1,6 @@
 /// <summary>
 /// A career (job) of a card: its level cap, exp multiplier, medal item, star, icon, base
-/// attributes, growth and description.
+/// attributes, growth, description and the class changes it can take (TransferCfg.transferId).
 /// </summary>
 public class CareerCfg : ICfg
 {
@@ -19,6 +19,7 @@ public class CareerCfg : ICfg
     public int lucky;
     public float growth;
     public string _CareerIllustration;
+    public int transferId;
 
     public string GetKey()
     {

@@ -1,7 +1,7 @@
 /// <summary>
-/// A guide step: the object it points at (none: a full-screen text), its text and where the text
-/// sits, the mask's alpha (0 to 255), and the delays in milliseconds before it can be clicked and
-/// before it goes on by itself.
+/// A guide step: the object it points at, or else the highlight's local position "x,y" (neither: a
+/// full-screen text), its text and where the text sits, the mask's alpha (0 to 255), and the delays
+/// in milliseconds before it can be clicked and before it goes on by itself.
 /// </summary>
 public class GuideStepCfg : ICfg
 {

@@ -1,8 +1,8 @@
 using System.Collections.Generic;
 
 /// <summary>
-/// A class change of the careers whose CardCfg row has this transferId: the career it leads to and
-/// what it adds besides the change of career base (hp to physique, mp to magic).
+/// A class change of the careers whose CareerCfg row has this transferId: the career it leads to
+/// and what it adds besides the change of career base (hp to physique, mp to magic).
 /// </summary>
 public class TransferCfg : ICfg
 {

@@ -26,11 +26,14 @@ public class UICardCrystalItem : UICardEquipItem
                     , UIFramework.EPanelID.Card_ChangeEquip, card.onlyId, index, curId, 1);
             };
 
-        MyEventListener.Get(Delete).onClick =
-          delegate(GameObject g)
-          {
-              UICardRequest.DownCrystalData(card.onlyId, index);
-          };
+        if(Delete)
+        {
+            MyEventListener.Get(Delete).onClick =
+              delegate(GameObject g)
+              {
+                  UICardRequest.DownCrystalData(card.onlyId, index);
+              };
+        }
     }
     public void UpdateItem(CardVo card, int index,int itemID)
     {

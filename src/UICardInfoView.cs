@@ -53,10 +53,10 @@ public class UICardInfoView : UICardBaseView
 
         Satisfaction.text = card.meet.ToString();
         CardExpCfg cardExpCfg = card.ExpCfg;
-        // The text target is scaled by expTalent, but the bar fill on the next line uses the
-        // unscaled exp. For example, with exp 100 and talent 1.5 the text reads x/150.
+        // The target is scaled by expTalent in the text and the bar alike. For example, with exp 100
+        // and talent 1.5 the text reads x/150.
         expNum.text = TextUtil.GetProgressText(card.exp, (int)(cardExpCfg.exp * card.CareerCfg.expTalent), false);
-        expValue.fillAmount = (float)card.exp / (float)cardExpCfg.exp;
+        expValue.fillAmount = (float)card.exp / (float)((int)(cardExpCfg.exp * card.CareerCfg.expTalent));
 
         SetModel();
         model.mainTexture = CardModel.modelTexture;
@@ -93,7 +93,7 @@ public class UICardInfoView : UICardBaseView
     }
     public void RefreshCardInfo()
     {
-        if (card.name == null)
+        if (string.IsNullOrEmpty(card.name))
         {
             cardName.text = card.CardCfg.Name;
         }

@@ -12,7 +12,8 @@ public class UICardSelectFuseLogic : UIBaseLogic<UICardSelectFusePanel>
     {
         panel.OnFuce = delegate(UnityEngine.GameObject go)
         {
-            UICardRequest.CardFuse(panel.mCardVo.onlyId, panel.SelectCardId, panel.cfg.id);
+            if (panel.SelectCardId != 0)
+                UICardRequest.CardFuse(panel.mCardVo.onlyId, panel.SelectCardId, panel.cfg.id);
         };
 
         panel.AddObserver = delegate

@@ -82,6 +82,7 @@ public class UICardSelectFusePanel : UIBasePanel
         }
         // Type 1 is selected by default on each show, which also loads cfg before any confirm.
         RefreshTyoe(1);
+        SelectCard(0);
     }
 
     protected override void AddDelegate()
@@ -105,11 +106,16 @@ public class UICardSelectFusePanel : UIBasePanel
             needItemIcon[i].mainTexture = AssetMgr.LoadIcon(BaseCfgHelper<ItemCfgHelper, ItemCfg>.instance.GetCfg(cfg.NeedItem[i - 1].item).icon);
             needItemNum[i].text = PureSingleton<UIBagDataMgr>.instance.GetItemNum(cfg.NeedItem[i - 1].item) >= cfg.NeedItem[i - 1].num ? cfg.NeedItem[i - 1].num.ToString() : "[ff0000]" + cfg.NeedItem[i - 1].num;
         }
+        // Slots past this type's items are emptied, so none keeps an earlier type's need.
+        for (int i = cfg.NeedItem.Count + 1; i < needItemIcon.Count; i++)
+        {
+            needItemIcon[i].mainTexture = null;
+            needItemNum[i].text = string.Empty;
+        }
     }
 
     /// <summary>
-    /// A cardId of 0 clears every selection and grays the confirm button but leaves SelectCardId at
-    /// its previous value.
+    /// A cardId of 0 clears every selection and SelectCardId and grays the confirm button.
     /// </summary>
     public void SelectCard(long cardId)
     {
@@ -117,6 +123,7 @@ public class UICardSelectFusePanel : UIBasePanel
         {
             cardList.ForeachItem(a => a.Selected(false));
             ColorUtil.Gray(OkBtn, true);
+            SelectCardId = 0;
         }
         else
         {

@@ -28,7 +28,7 @@ public class UICardSelectJobPanel : UIBasePanel
         // Looks up the selected card's career, then that career's transferId, and lists the
         // transfer options for it; OnSelectCard must be set before this panel opens.
         var list = BaseCfgHelper<TransferCfgHelper, TransferCfg>.instance.GetTransfer(
-            BaseCfgHelper<CardCfgHelper, CardCfg>.instance.GetCfg(
+            BaseCfgHelper<CareerCfgHelper, CareerCfg>.instance.GetCfg(
                 PureSingleton<UICardDataMgr>.instance.GetCardOnly(PureSingleton<UICardDataMgr>.instance.OnSelectCard).career).transferId);
         itemList.ResetData(list, true);
     }

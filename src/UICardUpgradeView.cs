@@ -158,7 +158,7 @@ public class UICardUpgradeView : UICardBaseView
             AddBtnText.text = Language.text("ui_card_lvUp");
             // Resetting here also redraws the experience text and bar through the setter.
             UpLevelNum = 0;
-            ExpValue.fillAmount = (float)card.exp / (float)card.ExpCfg.exp;
+            ExpValue.fillAmount = (float)card.exp / (float)((int)(card.ExpCfg.exp * card.CareerCfg.expTalent));
         }
         grid.repositionNow = true;
     }

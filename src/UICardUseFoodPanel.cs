@@ -77,18 +77,17 @@ public class UICardUseFoodPanel : UIBasePanel
     }
 
     /// <summary>
-    /// The selected card is checked before HideAll, so with no card the change rows keep whatever
-    /// they showed last time.
+    /// HideAll runs before the selected card is checked, so with no card no change row shows.
     /// </summary>
     protected override void OnShowPanel()
     {
+        // Every change row is hidden first and only the attributes that actually change are shown
+        // again, so a row never carries over from an earlier preview.
+        HideAll();
         if (PureSingleton<UICardDataMgr>.instance.card == null)
         {
             return;
         }
-        // Every change row is hidden first and only the attributes that actually change are shown
-        // again, so a row never carries over from an earlier preview.
-        HideAll();
         if (data == null)
         {
             OutLog.Log("UseItemCfg Is Null");

@@ -104,6 +104,8 @@ public class UIDiscountActivityPanel : UIBasePanel
     protected override void OnHidePanel()
     {
         base.OnHidePanel();
+        // The countdown stops while hidden; the next show starts it again.
+        TimerBaseManager<TimerManager>.instance.RemoveHandler(new Handler(TimeChange));
         // Unused assets are freed on each hide so item icons loaded for this panel can be
         // released.
         Resources.UnloadUnusedAssets();

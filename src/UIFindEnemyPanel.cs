@@ -55,8 +55,8 @@ public class UIFindEnemyPanel : UIBasePanel
 
     public void FindEnemyEnd()
     {
-        // Keeps the current isFinding value, so this only refreshes the text and timer.
-        beforeView.UpdateView();
+        // Ends the search: the search button is back and the dot timer stops.
+        beforeView.UpdateView(false);
         closeBtn.SetActive(true);
     }
 
@@ -69,6 +69,8 @@ public class UIFindEnemyPanel : UIBasePanel
     public void OnMatchSuccess()
     {
         closeBtn.SetActive(true);
+        // The search ends first, which stops the dot timer, then its view is hidden.
+        beforeView.UpdateView(false);
         beforeView.HideView();
         afterView.UpdateView(PureSingleton<battle.PKBattleDataMgr>.instance.matchedData);
     }

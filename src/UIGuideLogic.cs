@@ -8,11 +8,10 @@ public class UIGuideLogic : UIBaseLogic<UIGuidePanel>
         // returns while the guide panel is still showing.
         this.panel.OnHandClick = new Handler(() =>
         {
+            // Clicks are turned off first, so the next step's own show can turn them on again.
+            panel.CanClick = false;
             this.Hide();
             MessageCenter.PostMessage(EMessage.Guide_On_Click);
-            // Clicks are turned off after the message is posted, so the handler runs before
-            // CanClick goes false.
-            panel.CanClick = false;
         });
     }
 }

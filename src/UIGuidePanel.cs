@@ -80,15 +80,14 @@ public class UIGuidePanel : UIBasePanel
 
     protected override void AddDelegate()
     {
-        // Both the highlight circle and the full mask advance the step. CanClick is not checked on
-        // this path.
+        // Both the highlight circle and the full mask advance the step, once CanClick allows it.
         MyEventListener.Get(this.CenterCircle.gameObject).onClick = go =>
         {
-            OnHandClick();
+            if (CanClick) OnHandClick();
         };
         MyEventListener.Get(this.Mask.gameObject).onClick = go =>
         {
-            OnHandClick();
+            if (CanClick) OnHandClick();
         };
     }
 
@@ -149,9 +148,14 @@ public class UIGuidePanel : UIBasePanel
             Mask.position = UnityEngine.Vector3.zero;
             Mask.localPosition = UnityEngine.Vector3.zero;
         }
+        else if (string.IsNullOrEmpty(curStep.targetObject))
+        {
+            // A step with a position but no target puts the highlight at that local "x,y".
+            string[] xy = curStep.position.Split(',');
+            Mask.localPosition = new UnityEngine.Vector3(float.Parse(xy[0]), float.Parse(xy[1]), 0);
+        }
         else
         {
-            // A step with a position but no target looks up an empty name here.
             GameObject button = UIGuideUtil.GetButtonByName(curStep.targetObject);
             if (button)
             {
@@ -159,7 +163,9 @@ public class UIGuidePanel : UIBasePanel
             }
             else
             {
-                // A target missing at this point ends the whole guide, not just this step.
+                // A target missing at this point ends the whole guide, not just this step, and clears
+                // the saved guide, so it is not started again.
+                PlayerData.playerVo.currGuide = "0";
                 PureSingleton<UIGuidePlayMgr>.instance.PlayFailed("未找到目标对象：" + curStep.targetObject);
                 Hide();
                 return;

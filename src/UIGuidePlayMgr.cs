@@ -108,7 +108,7 @@ public class UIGuidePlayMgr : PureSingleton<UIGuidePlayMgr>
                 }
             }
 
-            if (string.IsNullOrEmpty(step.targetObject) && string.IsNullOrEmpty(step.position))
+            if (string.IsNullOrEmpty(step.targetObject))
             {
                 DoNextStep();
             }

@@ -400,9 +400,8 @@ public class UIMainCityUtil : PureSingleton<UIMainCityUtil>
         UIFramework.UIManager.Instance.DestoryAllPanel(true);
         MessageCenter.PostMessage(EMessage.Open_View, UIFramework.EPanelID.Loading);
         UnityEngine.SceneManagement.SceneManager.LoadScene("gongguo");
-        // Unlike EnterBossCity, these overlays open right after LoadScene is called, with no frame
-        // delay.
-        CreateCountryView();
+        // As in EnterBossCity, the overlays open five frames later, after the scene has loaded.
+        TimerBaseManager<TimerManager>.instance.DoFrameOnce(5, CreateCountryView, false);
     }
     void CreateCountryView()
     {

@@ -102,7 +102,7 @@ public class UIPlayerGuidePanel : UIBasePanel
     void OnBottomDragFinished()
     {
         // Arrows only show when the list can scroll; each hides at its end.
-        if (!BottomView.shouldMoveHorizontally)
+        if (!BottomView.shouldMoveVertically)
         {
             ViewUp.SetActive(false);
             ViewDown.SetActive(false);
@@ -128,7 +128,7 @@ public class UIPlayerGuidePanel : UIBasePanel
     void OnDesDrgFinished()
     {
         // The down hint hides at the bottom or when the text cannot scroll.
-        if (!DesView.shouldMoveHorizontally)
+        if (!DesView.shouldMoveVertically)
             DesDown.SetActive(false);
         else
         {

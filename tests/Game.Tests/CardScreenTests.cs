@@ -207,5 +207,14 @@ public class CardScreenTests : GameTest
         Assert.Equal("[00ff00]+48", Label(Food + "TZ/AddValue"));
         Assert.Equal("[00ff00]+22", Label(Food + "LQ/AddValue"));
         Assert.Null(Find("CardFuse"));
+
+        Click("Card/Upgrade/Grid/FuseBtn");
+        Assert.Null(Find(grid + "1/Selected"));
+        Click("CardFuse/TypePanel/BtnConfirm");
+        Click(grid + "1");
+        Click("CardFuse/TypePanel/SelectedType/Type2");
+        Click("CardFuse/TypePanel/BtnConfirm");
+        Sent("6 18 {\"cardMainId\":1,\"cardViceId\":4,\"fuseId\":2}");
+        Assert.Equal(2, server.ReceivedLines().Count(l => l.StartsWith("6 18 ")));
     }
 }

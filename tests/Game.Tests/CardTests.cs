@@ -1,5 +1,6 @@
 using System.Linq;
 using UIFramework;
+using UnityEngine;
 using Xunit;
 
 public class CardTests : GameTest
@@ -65,6 +66,11 @@ public class CardTests : GameTest
         PlayerData.playerVo.level = 6;
         Click("Card/Taps/Crystal");
         Assert.Equal("Ruby", Label("Card/Crystal/4Grid/PART_Equipment0/Ename"));
+
+        Click("Card/BtnClose");
+        Click(Grid + 1);
+        Assert.Equal("340/1440", Label("Card/Info/StarsAndName/Exp/ExpNum"));
+        Assert.Equal(340f / 1440, Find("Card/Info/StarsAndName/Exp/ExpEmptyBar/ExpFullBar").GetComponent<UISprite>().fillAmount, 4);
     }
 
     [Fact]
@@ -164,6 +170,11 @@ public class CardTests : GameTest
         Until(() => Label("Card/Info/StarsAndName/Name") == "Ser Bram");
         Assert.Equal("Ser Bram", Label(Grid + "3/Name"));
         Assert.Equal("Ser Bram", UICardDataMgr.instance.GetCardOnly(4).name);
+
+        Click("Card/Info/StarsAndName/BtnName");
+        Find("ChanegePlayerName/Input").GetComponent<UIInput>().value = "";
+        Click("ChanegePlayerName/BtnOK");
+        Until(() => Label("Card/Info/StarsAndName/Name") == "Bram");
     }
 
     [Fact]

@@ -53,6 +53,7 @@ public class MainCityTests : GameTest
         Click("Guide/Mask/CenterCircle");
         Assert.True(UIManager.Instance.IsOnShowing(EPanelID.GuideBook));
         Assert.Equal("Read a topic.", Label("Guide/Gukuang/Label"));
+        Assert.True(Find("Guide/Mask/CenterCircle") != null && Find("Guide/Mask").transform.localPosition.x == -300);
 
         Frames(95);
         Assert.Equal("2", PlayerData.playerVo.currGuide);
@@ -62,6 +63,8 @@ public class MainCityTests : GameTest
         MessageCenter.PostMessage(EMessage.Locke_Level_Refresh);
         Frames(2);
         Assert.False(UIManager.Instance.IsOnShowing(EPanelID.Guide));
+        Assert.False(PureSingleton<UIGuidePlayMgr>.instance.isGuidePlaying);
+        Assert.Equal("0", PlayerData.playerVo.currGuide);
     }
 
     [Fact]

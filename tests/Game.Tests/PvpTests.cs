@@ -67,6 +67,7 @@ public class PvpTests : GameTest
         server.Push("20 1 {\"result\":0}");
         Until(() => Find("FindEnemy/ClosedBtn") != null);
         Assert.Null(Find("FindEnemy/AfterFind"));
+        Assert.NotNull(Find(Before + "FindingBtn"));
         Assert.Null(Find("FindEnemy/LogBtn/Mark"));
         server.Push("20 10004 {}");
         Until(() => Find("FindEnemy/LogBtn/Mark") != null);
