@@ -15,7 +15,7 @@ public class NetworkTests : GameTest
     }
 
     [Fact]
-    public void StartSendsItsFourRequestsAndKeepsTheAnswers()
+    public void StartSendsItsSixRequestsAndKeepsTheAnswers()
     {
         StartWithServer();
         Assert.Equal(new[] { "2 3 {}", "6 1 {}", "3 1 {}", "21 4 {}", "17 3 {}", "17 1 {}" }, server.ReceivedLines());
