@@ -140,7 +140,7 @@ namespace UnityEngine
             Dictionary<Object, Object> map;
             GameObject copy = GameObject.CloneTree(go != null ? go : component.gameObject, out map);
             copy.PlaceInScene(parent);
-            return go != null ? (Object)copy : map[component];
+            return go != null ? copy : map[component];
         }
     }
 }
