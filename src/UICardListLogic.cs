@@ -8,7 +8,6 @@ using UIFramework;
 /// </summary>
 public class UICardListLogic : UIBaseLogic<UICardListPanel>
 {
-    static UIEventListener.VoidDelegate ux,uy;
     protected override void InitPanel()
     {
         panel.OnClose = (go) =>

@@ -10,7 +10,6 @@ using LitJson;
 /// </summary>
 public class UICardLogic : UIBaseLogic<UICardPanel>
 {
-    static UIEventListener.VoidDelegate vd;
     protected override void InitPanel()
     {
 
