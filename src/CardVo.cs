@@ -160,8 +160,7 @@ public class CardVo
     {
         get
         {
-            float value = 0;
-            value = WorldRule.initial_HP + UnityEngine.Mathf.Pow(physique, 0.875f) * 2;
+            float value = WorldRule.initial_HP + UnityEngine.Mathf.Pow(physique, 0.875f) * 2;
             double addHp = GetCrystalAddNum(CardAttributeType.HP);
             value *= (float)(1 + addHp);
             value += GetEquipAddNum(CardAttributeType.HP);
@@ -173,10 +172,9 @@ public class CardVo
     {
         get
         {
-            float value = 0;
             // With power 64 the curve gives 64^0.8333 = 32, halved to 16 added to initial_ATK
             // before the crystal and equipment bonuses.
-            value = WorldRule.initial_ATK + UnityEngine.Mathf.Pow(power, 0.8333333f) / 2;
+            float value = WorldRule.initial_ATK + UnityEngine.Mathf.Pow(power, 0.8333333f) / 2;
             double addAtk = GetCrystalAddNum(CardAttributeType.Atk);
             value *= (float)(1 + addAtk);
             value += GetEquipAddNum(CardAttributeType.Atk);
@@ -188,8 +186,7 @@ public class CardVo
     {
         get
         {
-            float value = 0;
-            value = WorldRule.initial_MP + UnityEngine.Mathf.Pow(magic, 0.8333333f) / 2;
+            float value = WorldRule.initial_MP + UnityEngine.Mathf.Pow(magic, 0.8333333f) / 2;
             double addMp = GetCrystalAddNum(CardAttributeType.MP);
             value *= (float)(1 + addMp);
             value += GetEquipAddNum(CardAttributeType.MP);
@@ -201,9 +198,8 @@ public class CardVo
     {
         get
         {
-            float value = 0;
             // With solid 32 the curve gives 32^0.8 = 16, divided by 4 to add 4 to the base.
-            value = WorldRule.initial_DEF + UnityEngine.Mathf.Pow(solid, 0.8f) / 4;
+            float value = WorldRule.initial_DEF + UnityEngine.Mathf.Pow(solid, 0.8f) / 4;
             double addDef = GetCrystalAddNum(CardAttributeType.Defense);
             value *= (float)(1 + addDef);
             value += GetEquipAddNum(CardAttributeType.Defense);
@@ -215,11 +211,9 @@ public class CardVo
     {
         get
         {
-            float res = 0;
             // Cooldown gets shorter as deft grows; with deft 27, 27^0.6667 = 9 is added to the
             // divisor.
-            res = WorldRule.initial_coolDown / (WorldRule.initial_coolDownAdd + UnityEngine.Mathf.Pow(deft, 0.6666667f));
-            return res;
+            return WorldRule.initial_coolDown / (WorldRule.initial_coolDownAdd + UnityEngine.Mathf.Pow(deft, 0.6666667f));
         }
     }
 
@@ -227,11 +221,9 @@ public class CardVo
     {
         get
         {
-            float res = 0;
             // Equals 0.05 when lucky is 0 and rises from there; with lucky 8, 8^0.6667 = 4, giving
             // (base+4)/base*0.05.
-            res = (WorldRule.initial_dodge + UnityEngine.Mathf.Pow(lucky, 0.6666667f)) / WorldRule.initial_dodge * 0.05f;
-            return res;
+            return (WorldRule.initial_dodge + UnityEngine.Mathf.Pow(lucky, 0.6666667f)) / WorldRule.initial_dodge * 0.05f;
         }
     }
 
