@@ -56,7 +56,7 @@ public class UICardInfoView : UICardBaseView
         // The target is scaled by expTalent in the text and the bar alike. For example, with exp 100
         // and talent 1.5 the text reads x/150.
         expNum.text = TextUtil.GetProgressText(card.exp, (int)(cardExpCfg.exp * card.CareerCfg.expTalent), false);
-        expValue.fillAmount = (float)card.exp / (float)((int)(cardExpCfg.exp * card.CareerCfg.expTalent));
+        expValue.fillAmount = (float)card.exp / (int)(cardExpCfg.exp * card.CareerCfg.expTalent);
 
         SetModel();
         model.mainTexture = CardModel.modelTexture;

@@ -51,7 +51,7 @@ public class UIGuidePanel : UIBasePanel
         // non-step parameter throws.
         UIGuideUtil.CurButtonName = curStep.targetObject;
         //设置引导透明度
-        float a = ((float)curStep.Alpha) / 255f;
+        float a = curStep.Alpha / 255f;
         allMark.ForEach(s => s.alpha = a);
 
         this.CurText.text = curStep.Text;
