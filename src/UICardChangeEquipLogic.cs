@@ -96,12 +96,12 @@ public class UICardChangeEquipLogic : UIBaseLogic<UICardChangeEquipPanel>
     /// <summary>
     /// Only items that hold goods can be selected; clicks on empty cells are ignored.
     /// </summary>
-    void OnItemClick(UIBagItem g)
+    void OnItemClick(UIBagItem item)
     {
-        if (g.goodsVo != null)
+        if (item.goodsVo != null)
         {
             panel.listView.SetAllNotSelect();
-            g.SetSelected(true);
+            item.SetSelected(true);
         }
     }
 }

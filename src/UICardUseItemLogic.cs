@@ -45,10 +45,10 @@ public class UICardUseItemLogic : UIBaseLogic<UICardUseItemPanel>
     /// <summary>
     /// Only one item is selected at a time: all are cleared, then the clicked one is marked.
     /// </summary>
-    void OnItemClick(UIBagItem g)
+    void OnItemClick(UIBagItem item)
     {
         panel.listView.SetAllNotSelect();
-        g.SetSelected(true);
+        item.SetSelected(true);
     }
 
 }

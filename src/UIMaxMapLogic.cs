@@ -18,12 +18,12 @@ public class UIMaxMapLogic : UIBaseLogic<UIMaxMapPanel>
         {
             // Finds the city entry for the current defended city id; no match gives null and the
             // next line throws.
-            var temp = PureSingleton<UIPrincipalityDataMgr>.instance.BigMapData.cityList.Find(
+            var city = PureSingleton<UIPrincipalityDataMgr>.instance.BigMapData.cityList.Find(
                 a => a.cityId == PureSingleton<UIPrincipalityDataMgr>.instance.BigMapData.defenCity);
             // The target is stored before the request, so the battle data already knows the
             // country and city when the reply comes.
-            PureSingleton<battle.CountryBattleDataMgr>.instance.AttackCountry = temp.countryId;
-            PureSingleton<battle.CountryBattleDataMgr>.instance.AttackCityId = temp.cityId;
+            PureSingleton<battle.CountryBattleDataMgr>.instance.AttackCountry = city.countryId;
+            PureSingleton<battle.CountryBattleDataMgr>.instance.AttackCityId = city.cityId;
             battle.CountryBattleRequest.Attack(PureSingleton<UIPrincipalityDataMgr>.instance.BigMapData.defenCity);
         };
 
