@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections.Generic;
 using UIFramework;
 using battle;
-using ModuleOpenResult = OpenFlag;
 
 /// <summary>
 /// ui主界面控制类
@@ -28,7 +27,7 @@ public class UIMainCityLogic : UIBaseLogic<UiMainCityPanel>
         // the click silently.
         panel.OnBag = (GameObject g) =>
         {
-            if (ModuleOpenCfgHelper.instance.CheackOpenFlag(ModuleType.Bag) != ModuleOpenResult.Open)
+            if (ModuleOpenCfgHelper.instance.CheackOpenFlag(ModuleType.Bag) != OpenFlag.Open)
             {
                 return;
             }
@@ -36,7 +35,7 @@ public class UIMainCityLogic : UIBaseLogic<UiMainCityPanel>
         };
         panel.OnCommonTask = (GameObject g) =>
         {
-            if (ModuleOpenCfgHelper.instance.CheackOpenFlag(ModuleType.Task_Monster) != ModuleOpenResult.Open)
+            if (ModuleOpenCfgHelper.instance.CheackOpenFlag(ModuleType.Task_Monster) != OpenFlag.Open)
             {
                 return;
             }
@@ -44,7 +43,7 @@ public class UIMainCityLogic : UIBaseLogic<UiMainCityPanel>
         };
         panel.OnDailyTask = (GameObject g) =>
         {
-            if (ModuleOpenCfgHelper.instance.CheackOpenFlag(ModuleType.Task_Daily) != ModuleOpenResult.Open)
+            if (ModuleOpenCfgHelper.instance.CheackOpenFlag(ModuleType.Task_Daily) != OpenFlag.Open)
             {
                 return;
             }
@@ -52,7 +51,7 @@ public class UIMainCityLogic : UIBaseLogic<UiMainCityPanel>
         };
         panel.OnFight = (GameObject g) =>
         {
-            if (ModuleOpenCfgHelper.instance.CheackOpenFlag(ModuleType.Dekaron) != ModuleOpenResult.Open)
+            if (ModuleOpenCfgHelper.instance.CheackOpenFlag(ModuleType.Dekaron) != OpenFlag.Open)
             {
                 return;
             }
@@ -72,7 +71,7 @@ public class UIMainCityLogic : UIBaseLogic<UiMainCityPanel>
         };        
         panel.OnRank = (GameObject g) =>
         {
-            if (ModuleOpenCfgHelper.instance.CheackOpenFlag(ModuleType.Rank) != ModuleOpenResult.Open)
+            if (ModuleOpenCfgHelper.instance.CheackOpenFlag(ModuleType.Rank) != OpenFlag.Open)
             {
                 return;
             }
@@ -80,7 +79,7 @@ public class UIMainCityLogic : UIBaseLogic<UiMainCityPanel>
         };
         panel.OnRole = (GameObject g) =>
         {
-            if (ModuleOpenCfgHelper.instance.CheackOpenFlag(ModuleType.Card) != ModuleOpenResult.Open)
+            if (ModuleOpenCfgHelper.instance.CheackOpenFlag(ModuleType.Card) != OpenFlag.Open)
             {
                 return;
             }
@@ -90,7 +89,7 @@ public class UIMainCityLogic : UIBaseLogic<UiMainCityPanel>
         };
         panel.OnShop = (GameObject g) =>
         {
-            if (ModuleOpenCfgHelper.instance.CheackOpenFlag(ModuleType.Shop) != ModuleOpenResult.Open)
+            if (ModuleOpenCfgHelper.instance.CheackOpenFlag(ModuleType.Shop) != OpenFlag.Open)
             {
                 return;
             }
@@ -111,7 +110,7 @@ public class UIMainCityLogic : UIBaseLogic<UiMainCityPanel>
         };
         panel.OnWorldBoss = (GameObject g) =>
         {
-            if (ModuleOpenCfgHelper.instance.CheackOpenFlag(ModuleType.World_Boss) != ModuleOpenResult.Open)
+            if (ModuleOpenCfgHelper.instance.CheackOpenFlag(ModuleType.World_Boss) != OpenFlag.Open)
             {
                 return;
             }
@@ -120,7 +119,7 @@ public class UIMainCityLogic : UIBaseLogic<UiMainCityPanel>
         };
         panel.OnWelfare = (GameObject g) =>            
         {
-            if (ModuleOpenCfgHelper.instance.CheackOpenFlag(ModuleType.Welfare) != ModuleOpenResult.Open)
+            if (ModuleOpenCfgHelper.instance.CheackOpenFlag(ModuleType.Welfare) != OpenFlag.Open)
             {
                 return;
             }
@@ -135,7 +134,7 @@ public class UIMainCityLogic : UIBaseLogic<UiMainCityPanel>
         };
         panel.OnPrincipality = (GameObject g) =>
         {
-            if (ModuleOpenCfgHelper.instance.CheackOpenFlag(ModuleType.UI_Main_GuildBtn) != ModuleOpenResult.Open)
+            if (ModuleOpenCfgHelper.instance.CheackOpenFlag(ModuleType.UI_Main_GuildBtn) != OpenFlag.Open)
             {
                 return;
             }
@@ -156,7 +155,7 @@ public class UIMainCityLogic : UIBaseLogic<UiMainCityPanel>
         };
         panel.OnHireCorps = (GameObject g) =>
         {
-            if (ModuleOpenCfgHelper.instance.CheackOpenFlag(ModuleType.UI_Main_HireCorpsBtn) != ModuleOpenResult.Open)
+            if (ModuleOpenCfgHelper.instance.CheackOpenFlag(ModuleType.UI_Main_HireCorpsBtn) != OpenFlag.Open)
             {
                 return;
             }
