@@ -158,7 +158,7 @@ public class UICardUpgradeView : UICardBaseView
             AddBtnText.text = Language.text("ui_card_lvUp");
             // Resetting here also redraws the experience text and bar through the setter.
             UpLevelNum = 0;
-            ExpValue.fillAmount = (float)card.exp / (float)((int)(card.ExpCfg.exp * card.CareerCfg.expTalent));
+            ExpValue.fillAmount = (float)card.exp / (int)(card.ExpCfg.exp * card.CareerCfg.expTalent);
         }
         grid.repositionNow = true;
     }
@@ -173,7 +173,7 @@ public class UICardUpgradeView : UICardBaseView
             expTemp = BaseCfgHelper<CardExpCfgHelper, CardExpCfg>.instance.GetCfg(card.level + addLv);
             ExpNum.text = Language.text("ui_card_expText", card.exp, (int)(expTemp.exp * card.CareerCfg.expTalent +
                         WorldRule.card_revival_time_coefficient * expTemp.exp * card.CareerCfg.expTalent * card.Transfer));
-            ExpValue.fillAmount = (float)card.exp / (float)((int)(expTemp.exp * card.CareerCfg.expTalent));
+            ExpValue.fillAmount = (float)card.exp / (int)(expTemp.exp * card.CareerCfg.expTalent);
         }
         else
         {
