@@ -33,8 +33,7 @@ public class CardItemUtil
             itemPrefab = AssetMgr.LoadUIPrefab("UI_Card/PART_Card");
         }
         GameObject card = GameObjectUtil.AddChild(parent, itemPrefab);
-        UICardItem item = new UICardItem(card, itemNture);
-        return item;
+        return new UICardItem(card, itemNture);
     }
 
     /// <summary>
