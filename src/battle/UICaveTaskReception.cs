@@ -20,7 +20,7 @@ namespace battle
                 case CaveBattleCmd.REQUEST_BATTLE:
                     CaveBattleNetVo.ToBattleCaveSVo battleVo = Util.ToObject<CaveBattleNetVo.ToBattleCaveSVo>(json);
                     // A non-zero result is an error shown as a tip, and the task does not start.
-                    if (battleVo.result != 0)
+                    if (battleVo.result != ResultCode.ResultCode_SUCC)
                     {
                         NetResultCode.TipResult(battleVo.result);
                         return;
