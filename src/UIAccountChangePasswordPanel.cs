@@ -52,11 +52,11 @@ public class UIAccountChangePasswordPanel : UIBasePanel
         ColorUtil.Colour(sendBtn);
         // Time left on the cooldown, in ms: the last send time plus the cooldown seconds times
         // 1000, minus now. A stored send time of 0 means no code has been sent yet.
-        long t = PureSingleton<UIAccountMgr>.instance.change_sendTime +  WorldRule.player_verification_code_time * 1000 - TimerManager.serviceTime;
-        if (t>0 && PureSingleton<UIAccountMgr>.instance.change_sendTime != 0)
+        long remaining = PureSingleton<UIAccountMgr>.instance.change_sendTime +  WorldRule.player_verification_code_time * 1000 - TimerManager.serviceTime;
+        if (remaining>0 && PureSingleton<UIAccountMgr>.instance.change_sendTime != 0)
         {
             // Converted to whole seconds for the countdown label.
-            time = t / 1000;
+            time = remaining / 1000;
             this.Time();
             TimerBaseManager<TimerManager>.instance.DoLoop(1000, new Handler(Time));
         }

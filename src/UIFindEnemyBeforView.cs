@@ -86,13 +86,13 @@ public class UIFindEnemyBeforView : UIBaseView
 
     void ChangeFindText()
     {
-        string temp = Language.text("ui_findEnemy_tips");
-        int length = temp.Length;
+        string tips = Language.text("ui_findEnemy_tips");
+        int length = tips.Length;
         // Once six dots have been added the text goes back to the bare tips, so the dots cycle
         // from zero to six.
         if (FindText.text.Length >= length + 6)
         {
-            FindText.text = temp;
+            FindText.text = tips;
         }
         else
             FindText.text += ".";

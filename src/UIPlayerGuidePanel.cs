@@ -111,14 +111,14 @@ public class UIPlayerGuidePanel : UIBasePanel
         {
             ViewUp.SetActive(true);
             ViewDown.SetActive(true);
-            Vector2 temp = ScrollViewUtil.CurrentPosition(BottomView);
+            Vector2 position = ScrollViewUtil.CurrentPosition(BottomView);
             // Position 0 or less is the start, so the back arrow is hidden; 1 or more is the end.
-            if (temp.y <= 0)
+            if (position.y <= 0)
             {
                 ViewUp.SetActive(false);
             }
 
-            if (temp.y >= 1)
+            if (position.y >= 1)
             {
                 ViewDown.SetActive(false);
             }
