@@ -42,9 +42,9 @@ public static class UICardUtil
         return Language.text("ui_card_none_equip");
     }
 
-    public static string GetAttributeChange(int v)
+    public static string GetAttributeChange(int change)
     {
-        return v < 0 ? v.ToString() : "+" + v;
+        return change < 0 ? change.ToString() : "+" + change;
     }
 
     /// <summary>

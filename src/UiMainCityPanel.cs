@@ -98,34 +98,34 @@ public class UiMainCityPanel : UIBasePanel
         Mark("BtnWorldBoss", PureSingleton<UIWorldBossDataMgr>.instance.isOpen);
     }
 
-    public void CheckDailyTask(bool b)
+    public void CheckDailyTask(bool show)
     {
-        Mark("BtnDailyTask", b);
+        Mark("BtnDailyTask", show);
     }
 
-    public void CheckMonsterTask(bool b)
+    public void CheckMonsterTask(bool show)
     {
-        Mark("BtnCommonTask", b);
+        Mark("BtnCommonTask", show);
     }
 
-    public void CheckMail(bool b)
+    public void CheckMail(bool show)
     {
-        Mark("BtnMail", b);
+        Mark("BtnMail", show);
     }
 
-    public void CheckWelfare(bool b)
+    public void CheckWelfare(bool show)
     {
-        Mark("BtnWelfare", b);
+        Mark("BtnWelfare", show);
     }
 
-    public void CheckShop(bool b)
+    public void CheckShop(bool show)
     {
-        Mark("BtnShop", b);
+        Mark("BtnShop", show);
     }
 
-    public void CreateRewatdItem(GuajiRewardData d)
+    public void CreateRewatdItem(GuajiRewardData reward)
     {
-        new UIBagItem(GameObjectUtil.AddChild(rewards.gameObject, AssetMgr.LoadUIPrefab("UI_Bag/PART_Item"))).UpdateItem(d);
+        new UIBagItem(GameObjectUtil.AddChild(rewards.gameObject, AssetMgr.LoadUIPrefab("UI_Bag/PART_Item"))).UpdateItem(reward);
         ChangeReward();
     }
 
