@@ -1,8 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// The career's model rendered to a texture. The renderer is not rebuilt: the texture is the
-/// placeholder named after the career's model.
+/// The career's model as a texture: the placeholder under Model/ named after the career's model.
 /// </summary>
 public class UIModel
 {
