@@ -42,8 +42,8 @@ public class UICardCrystalItem : UICardEquipItem
         item = BaseCfgHelper<ItemCfgHelper, ItemCfg>.instance.GetCfg(itemID);
         if (item!=null&&item.type==EItemType.Crystal)
         {
-            int EquipID =item.useArg;
-            crystalCfg = BaseCfgHelper<AttrPlusCfgHelper, AttrPlusCfg>.instance.GetCfg(EquipID);
+            int CrystalID =item.useArg;
+            crystalCfg = BaseCfgHelper<AttrPlusCfgHelper, AttrPlusCfg>.instance.GetCfg(CrystalID);
             EquipIcon.mainTexture = AssetMgr.LoadIcon(item.icon);
         }
         else
